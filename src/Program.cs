@@ -13,8 +13,8 @@ namespace ConsoleApp1
             //pdfの表示(TDPSET39があるフォルダの場所。アップグレードしたら名前変える要注意。）
             String Manualpath = Assembly.GetExecutingAssembly().Location;
             string exe_name = Path.GetFileName(Manualpath);
-            exe_name = "\\" + exe_name;
-            // Strips the backslash and executable name from the full path, leaving the folder that
+            exe_name = Path.DirectorySeparatorChar + exe_name;
+            // Strips the directory separator and executable name from the full path, leaving the folder that
             // holds the program.
             string Manualpath2 = Manualpath.Replace(exe_name, "");
             Manualpath2 = Path.Combine(Manualpath2, "TDP39manual.pdf");

@@ -11,19 +11,19 @@ namespace ConsoleApp1
         static void Main(string[] args)
         {
             //pdfの表示(TDPSET39があるフォルダの場所。アップグレードしたら名前変える要注意。）
-            String Manualpath = Assembly.GetExecutingAssembly().Location;
-            string exe_name = Path.GetFileName(Manualpath);
+            String exe_path = Assembly.GetExecutingAssembly().Location;
+            string exe_name = Path.GetFileName(exe_path);
             exe_name = Path.DirectorySeparatorChar + exe_name;
             // Strips the directory separator and executable name from the full path, leaving the folder that
             // holds the program.
-            string Manualpath2 = Manualpath.Replace(exe_name, "");
-            Manualpath2 = Path.Combine(Manualpath2, "TDP39manual.pdf");
+            string Manualpath = exe_path.Replace(exe_name, "");
+            Manualpath = Path.Combine(Manualpath, "TDP39manual.pdf");
 
             try
             {
                 // Opens the PDF in its default viewer through the shell; a missing file throws
                 // Win32Exception, which the SystemException catch handles.
-                Process.Start(Manualpath2);
+                Process.Start(Manualpath);
             }
 
             catch (System.SystemException)
@@ -40,7 +40,7 @@ namespace ConsoleApp1
                     Process.Start("http://www.manuals.example/data/manual/TDP39-18-20160202.pdf");
                 }
             }
-            Console.WriteLine(Manualpath2);
+            Console.WriteLine(Manualpath);
             // Keeps the console open until Enter.
             Console.ReadLine();
         }
